@@ -1,7 +1,6 @@
 using UnityEngine;
 using ClickerCore;
 using UnityEngine.UI;
-using ZalvaVio.GameData;
 
 /// <summary>
 /// Merchant offer panel. Every Display method sets offerAccepted, which ClosePanel reads to decide

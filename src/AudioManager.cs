@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using UnityEngine.UI;
-using ZalvaVio.GameData;
 
 /// <summary>
 /// Keeps one persistent set of audio sources. The sound mute covers every source except music.

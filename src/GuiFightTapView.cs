@@ -1,7 +1,6 @@
 using ClickerCore;
 using UnityEngine;
 using UnityEngine.UI;
-using Event = ClickerCore.Event;
 
 /// <summary>
 /// Round-robin pool of child texts. It needs at least one child Text, or indexing fails.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ClickerCore;
 using UnityEngine;
 using UnityEngine.UI;
-using Event = ClickerCore.Event;
 
 public class GuiMessagesView : MonoBehaviour
 {

@@ -34,4 +34,9 @@ public class IdleTextGeneralContainer : MonoBehaviour
     {
         Invoke("Hide", sec);
     }
+
+    void Hide()
+    {
+        idleText.gameObject.SetActive(false);
+    }
 }

@@ -137,7 +137,7 @@ namespace ClickerCore
             do
             {
                 randomBuilding = GetRandomBuilding();
-            } while (randomBuilding.BuildingType != BuildingType.GENERAL);
+            } while (randomBuilding.BuildingType != BuildingTypes.GENERAL);
             return randomBuilding;
         }
 

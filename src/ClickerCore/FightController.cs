@@ -1,5 +1,4 @@
 using ClickerCore.Model;
-using UI;
 using UnityEngine;
 
 namespace ClickerCore

@@ -1,0 +1,12 @@
+using ClickerCore;
+
+/// <summary>
+/// The daily gift panel.
+/// </summary>
+public class GiftPanelView : CollectPanelView
+{
+    public void Show(long gold)
+    {
+        Show(gold, "A GIFT FOR YOU!\n(+" + gold.ToShortString() + " COINS)");
+    }
+}
