@@ -469,7 +469,7 @@ public class GameController : MonoBehaviour
             gold.Add(idlePerSecwBonus);
         }
         PeopleView people = CurrentStage.peopleView;
-        if (people.isActiveAndEnabled && CurrentBuilding.IdlePerSec > 0)
+        if (people.isActiveAndEnabled && CurrentBuilding.BuildingType == BuildingTypes.GENERAL && CurrentBuilding.IdlePerSec > 0)
         {
             people.DisplayIdle("+" + CurrentBuilding.IdlePerSec.ToShortString());
         }
