@@ -109,6 +109,15 @@ public sealed class SaveFolder : IDisposable
         save();
     }
 
+    /// <summary>
+    /// Writes the PlayerPrefs file that a start reads, as JSON.
+    /// </summary>
+    public void Prefs(string json)
+    {
+        Directory.CreateDirectory(Path);
+        File.WriteAllText(System.IO.Path.Combine(Path, "playerprefs.json"), json);
+    }
+
     public void Dispose()
     {
         if (Directory.Exists(Path))
