@@ -7,7 +7,7 @@ using Xunit;
 
 public class ProgressTests
 {
-    static readonly string[] names = { "House", "Big House", "Police", "Coffee Shop", "Office", "Gym", "Mall", "Fuel Station", "Car Repair" };
+    static readonly string[] names = { "House", "Big House", "Police", "Coffee Shop", "Office", "Gym", "Mall", "Fuel Station", "Car Repair", "Cinema", "Barber Shop" };
 
     /// <summary>
     /// Starts with the given gold and the buildings as the change leaves them.
