@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using ClickerCore;
 using ClickerCore.Model;
 using Xunit;
@@ -25,6 +26,82 @@ public class RuleTests
             Assert.Equal(8, StorageHelper.LoadAchievements().Count);
             Assert.Equal(1, StorageHelper.LoadPrestige().CurrentLevel);
             Assert.Equal(0, StorageHelper.LoadMerchant().TodayGiftCounter);
+        });
+    }
+
+    [Fact]
+    public void MedalsChainInOneCheckAndMultiplyTheirSkills()
+    {
+        using var save = new SaveFolder();
+        save.Seed(() =>
+        {
+            var buildings = StorageHelper.CreateBuildings();
+            buildings[2].Tap.Level = 51;
+            buildings[2].Idle.Level = 50;
+            buildings[5].Tap.Level = 10;
+            buildings[5].Idle.Level = 9;
+            StorageHelper.SaveBuildings(buildings);
+            new PrestigeController();
+            new BuildingsController();
+            Achievement police = AchievementsController.Achievements.First(a => a.AchievementType == AchievementType.SOLDIERS_UPGRADE);
+            Assert.Equal(AchievementMedal.GOLD, police.Medal);
+            Assert.Equal(1.3, police.Multiplier, 5);
+            Assert.Equal(AchievementMedal.NONE, AchievementsController.AchievementDisplays.First(d => d.Type == AchievementType.SOLDIERS_UPGRADE).NextMedal);
+            Assert.Equal(AchievementMedal.NONE, AchievementsController.Achievements.First(a => a.AchievementType == AchievementType.GENERAL_UPGRADE).Medal);
+            Assert.Equal(1.3, AchievementsController.AchievementsIdleMultiplier, 5);
+            Assert.Equal(1, AchievementsController.AchievementsTapMultiplier, 5);
+        });
+    }
+
+    [Fact]
+    public void BuildingsMoveOneIdAtATimeAndOnlyGeneralOnesEarnIdle()
+    {
+        using var save = new SaveFolder();
+        save.Seed(() =>
+        {
+            var buildings = StorageHelper.CreateBuildings();
+            buildings[0].Idle.Level = 20;
+            buildings[2].Idle.Level = 5;
+            buildings[5].Builded = true;
+            buildings[5].Idle.Level = 3;
+            StorageHelper.SaveBuildings(buildings);
+            new PrestigeController();
+            var controller = new BuildingsController();
+            Assert.False(controller.HasPreviousBuilding());
+            controller.PreviousBuilding();
+            Assert.Equal(1, controller.CurrentBuildingController.BuildingID);
+            for (int i = 0; i < 13; i++)
+            {
+                controller.NextBuilding();
+            }
+            Assert.Equal(13, controller.CurrentBuildingController.BuildingID);
+            Assert.False(controller.HasNextBuilding());
+            Assert.Equal(177, controller.CalculateIdlePerSec());
+        });
+    }
+
+    [Fact]
+    public void GemsAreBoughtUpToTheCapThatThePrestigeUpgradeTakes()
+    {
+        using var save = new SaveFolder();
+        save.Seed(() =>
+        {
+            var prestige = new PrestigeController();
+            Assert.True(prestige.CanBuyGems());
+            Assert.False(prestige.CanUpgradePrestige());
+            Economy.GiveCurrency(4);
+            Assert.False(prestige.CanBuyGems());
+            Assert.True(prestige.CanUpgradePrestige());
+            prestige.UpgradePrestige();
+            Assert.Equal(2, PrestigeController.CurrentPrestigeLevelNumber);
+            Assert.Equal(0, PrestigeController.GetGemsBalance());
+            Assert.Equal(10000000000000, PrestigeController.MaxCoins);
+
+            PrestigeController.Prestige.CurrentLevel = PrestigeController.MAX_PRESTIGE_LEVEL;
+            Economy.GiveCurrency(100);
+            prestige.UpgradePrestige();
+            Assert.Equal(PrestigeController.MAX_PRESTIGE_LEVEL, PrestigeController.Prestige.CurrentLevel);
+            Assert.Equal(100, PrestigeController.GetGemsBalance());
         });
     }
 

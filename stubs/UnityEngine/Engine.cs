@@ -61,10 +61,12 @@ namespace UnityEngine
                 if (!b.awoken && !b.destroyed && b.gameObject.activeInHierarchy) Awaken(b);
         }
 
+        /// <summary>Replaces the scene's objects, but those kept on load, with those of scene index.</summary>
         public static void LoadScene(int index)
         {
             foreach (var go in objects.Where(o => o.transform.parent == null && !kept.Contains(o)).ToList()) DestroyNow(go);
             Build(Scenes[index]);
+            DestroyDoomed();
         }
 
         public static void Run(float seconds)
@@ -177,15 +179,18 @@ namespace UnityEngine
 
         static void EndOfFrame()
         {
-            foreach (var obj in doomed.ToList()) DestroyNow(obj);
-            doomed.Clear();
+            DestroyDoomed();
             if (sceneRequest is int index)
             {
                 sceneRequest = null;
                 LoadScene(index);
-                foreach (var obj in doomed.ToList()) DestroyNow(obj);
-                doomed.Clear();
             }
+        }
+
+        static void DestroyDoomed()
+        {
+            foreach (var obj in doomed.ToList()) DestroyNow(obj);
+            doomed.Clear();
         }
 
         static void DestroyNow(Object obj)
