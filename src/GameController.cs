@@ -122,13 +122,16 @@ public class GameController : MonoBehaviour
             nextFightSecond += 1f;
             FightSecond();
         }
-        if (gameState == GameState.FIGHT && fightTimeLeft <= 0)
+        if (gameState == GameState.FIGHT)
         {
-            EndFight(false);
-        }
-        else if (gameState == GameState.FIGHT)
-        {
-            DisplayFight();
+            if (fightTimeLeft <= 0)
+            {
+                EndFight(false);
+            }
+            else
+            {
+                DisplayFight();
+            }
         }
     }
 

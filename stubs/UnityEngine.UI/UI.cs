@@ -14,10 +14,7 @@ namespace UnityEngine.UI
 
     public class Button : Behaviour { }
 
-    public class Slider : Behaviour
-    {
-        public float value;
-    }
+    public class Slider : Behaviour { }
 }
 
 namespace UnityEngine.SceneManagement
