@@ -75,22 +75,27 @@ public class ServiceTests
     }
 
     [Fact]
-    public void OffersWaitForTheFightToEnd()
+    public void GiftsAndOffersWaitForTheFightToEnd()
     {
         using var save = new SaveFolder();
+        DateTime due = DateTime.Now.AddSeconds(3);
+        SeedGift(save, due);
         var game = new Game(save.Path);
-        string screen = game.Run("wait 166", "GameController.NextBuilding", "GameController.NextBuilding", "wait 1.1",
-            "GameController.Fight", "wait 15", "show");
+        game.Run("wait 1", "GameController.NextBuilding", "GameController.NextBuilding", "wait 1.1", "GameController.Fight");
+        Thread.Sleep(due.AddMilliseconds(100) - DateTime.Now);
+        string screen = game.Run("wait 15", "show");
+        Assert.Contains("GUI/Messages/Fight End: Defeat!", screen);
+        Assert.DoesNotContain("GUI/Gift/", screen);
+        Assert.Contains("GUI/Gift/Gold: A GIFT FOR YOU!", game.Run("wait 2", "show"));
+
+        screen = game.Run("GameController.CollectGift", "wait 147", "GameController.Fight", "wait 15", "show");
         Assert.Contains("Postpone Ad Offer", screen);
         Assert.DoesNotContain("Sheriff Offer", screen);
         Assert.Contains("GUI/Sheriff Offer/Title: SHERIFF (LVL1)", game.Run("wait 4", "show"));
     }
 
-    [Fact]
-    public void J15_TheDailyGiftIsCollectedThroughItsPanel()
+    static void SeedGift(SaveFolder save, DateTime due)
     {
-        using var save = new SaveFolder();
-        DateTime due = DateTime.Now.AddSeconds(2);
         save.Seed(() =>
         {
             Merchant merchant = StorageHelper.CreateMerchant();
@@ -99,6 +104,14 @@ public class ServiceTests
             merchant.NextGiftTime = due;
             StorageHelper.SaveMerchant(merchant);
         });
+    }
+
+    [Fact]
+    public void J15_TheDailyGiftIsCollectedThroughItsPanel()
+    {
+        using var save = new SaveFolder();
+        DateTime due = DateTime.Now.AddSeconds(2);
+        SeedGift(save, due);
         var game = new Game(save.Path);
         Assert.DoesNotContain("Gift/Gold", game.Run("wait 1", "show"));
         Thread.Sleep(due.AddMilliseconds(100) - DateTime.Now);

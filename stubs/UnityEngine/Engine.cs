@@ -27,6 +27,7 @@ namespace UnityEngine
         static readonly List<Routine> routines = new List<Routine>();
         static readonly List<Object> doomed = new List<Object>();
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
+        static int frameCount;
         static bool building;
         static int? sceneRequest;
 
@@ -44,8 +45,6 @@ namespace UnityEngine
             public float resumeAt;
             public int resumeFrame;
         }
-
-        public static int FrameCount { get; private set; }
 
         /// <summary>The objects of the loaded scenes, roots and children, in the order they were made.</summary>
         public static IEnumerable<GameObject> Objects => objects.Where(o => !o.destroyed).ToList();
@@ -77,7 +76,7 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            FrameCount++;
+            frameCount++;
             Time.deltaTime = FrameTime;
             Time.time += FrameTime;
             foreach (var b in behaviours.ToList())
@@ -98,7 +97,7 @@ namespace UnityEngine
                 Call(invocation.target, invocation.method);
             }
             foreach (var routine in routines.ToList())
-                if (routines.Contains(routine) && routine.resumeAt <= Time.time && routine.resumeFrame <= FrameCount) Step(routine);
+                if (routines.Contains(routine) && routine.resumeAt <= Time.time && routine.resumeFrame <= frameCount) Step(routine);
             EndOfFrame();
         }
 
@@ -252,7 +251,7 @@ namespace UnityEngine
             try { more = routine.body.MoveNext(); }
             catch (Exception e) { LogException(e); more = false; }
             if (!more) { routines.Remove(routine); return; }
-            routine.resumeFrame = FrameCount + 1;
+            routine.resumeFrame = frameCount + 1;
             routine.resumeAt = routine.body.Current is WaitForSeconds wait ? Time.time + wait.seconds : 0;
         }
 
