@@ -29,9 +29,7 @@ public class DemoTests
     public void J24_SceneBehavioursAnimateRotateStopAndHideThemselves()
     {
         using var save = new SaveFolder();
-        save.Seed(() => ClickerCore.StorageHelper.SaveGold(new ClickerCore.Model.Gold(250)));
-        var game = new Game(save.Path);
-        game.Run("wait 1");
+        var game = Game.Start(save, 250);
         dynamic person = game.Component("Environment/Stage 3/People/Person 1", "UnityEngine.Animator");
         Assert.Equal(new[] { "Wave_t" }, (IEnumerable<string>)person.triggers);
         dynamic hidden = game.Component("Environment/Stage 1/People/Person 1", "UnityEngine.Animator");

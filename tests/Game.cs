@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Loader;
+using ClickerCore;
+using ClickerCore.Model;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -23,6 +25,24 @@ public sealed class Game
     {
         host = context.LoadFromAssemblyName(new AssemblyName("Example")).GetType("Host");
         Console(() => host.GetMethod("Start").Invoke(null, new object[] { persistentDataPath }));
+    }
+
+    /// <summary>
+    /// Starts on a save with this gold and the buildings as the change leaves them, and lets the main
+    /// scene start.
+    /// </summary>
+    public static Game Start(SaveFolder save, long gold, Action<List<Building>> change = null)
+    {
+        save.Seed(() =>
+        {
+            StorageHelper.SaveGold(new Gold(gold));
+            List<Building> buildings = StorageHelper.CreateBuildings();
+            change?.Invoke(buildings);
+            StorageHelper.SaveBuildings(buildings);
+        });
+        var game = new Game(save.Path);
+        game.Run("wait 1");
+        return game;
     }
 
     /// <summary>

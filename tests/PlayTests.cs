@@ -1,6 +1,4 @@
 using System.Linq;
-using ClickerCore;
-using ClickerCore.Model;
 using Xunit;
 
 public class PlayTests
@@ -10,19 +8,11 @@ public class PlayTests
         return Enumerable.Repeat("GameController.Tap", count).ToArray();
     }
 
-    static Game Start(SaveFolder save, long gold)
-    {
-        save.Seed(() => StorageHelper.SaveGold(new Gold(gold)));
-        var game = new Game(save.Path);
-        game.Run("wait 1");
-        return game;
-    }
-
     [Fact]
     public void J2_TapAddsGoldWithTheBonusUntilTheMaxCoins()
     {
         using var save = new SaveFolder();
-        var game = Start(save, 4999999999990);
+        var game = Game.Start(save, 4999999999990);
         string screen = game.Run("GameController.Tap", "show");
         Assert.Contains("[sound] tap", screen);
         Assert.Contains("GUI/Tap Texts/Text 1: +7", screen);
@@ -36,7 +26,7 @@ public class PlayTests
     public void J3_IdleIncomeIsPaidEverySecondOverThePeople()
     {
         using var save = new SaveFolder();
-        var game = Start(save, 250);
+        var game = Game.Start(save, 250);
         string screen = game.Run("GameController.UpgradeIdle", "wait 1", "show");
         Assert.Contains("GUI/Top/Gold Per Sec: 5 PER SEC", screen);
         Assert.Contains("Overlay/Idle Texts/Text 1: +5", screen);
@@ -49,7 +39,7 @@ public class PlayTests
     public void J4_MovingHidesTheGuiUntilTheCameraArrives()
     {
         using var save = new SaveFolder();
-        var game = Start(save, 0);
+        var game = Game.Start(save, 0);
         string screen = game.Run("GameController.NextBuilding", "show");
         Assert.Contains("Hide GUI", screen);
         Assert.DoesNotContain("GUI/", screen);
@@ -69,7 +59,7 @@ public class PlayTests
     public void J5_BuildingPaysItsCostOnlyWhenTheGoldSuffices()
     {
         using var save = new SaveFolder();
-        var game = Start(save, 11995);
+        var game = Game.Start(save, 11995);
         string screen = game.Run("GameController.NextBuilding", "wait 1.1", "GameController.Build", "show");
         Assert.Contains("[sound] gui error", screen);
         Assert.Contains("GUI/Top/Gold: 12.0 K", screen);
@@ -86,7 +76,7 @@ public class PlayTests
     public void J6_UpgradesPayTheirCostUpToTheMaxLevel()
     {
         using var save = new SaveFolder();
-        var game = Start(save, 100000);
+        var game = Game.Start(save, 100000);
         string screen = game.Run("GameController.UpgradeTap", "show");
         Assert.Contains("GUI/Top/Gold: 99.8 K", screen);
         Assert.Contains("GUI/Bottom General/Tap Level: LVL 2", screen);
@@ -109,7 +99,7 @@ public class PlayTests
     public void J7_EnoughTapsWinTheFightAndTimeOverLosesIt()
     {
         using var save = new SaveFolder();
-        var game = Start(save, 0);
+        var game = Game.Start(save, 0);
         game.Run("GameController.NextBuilding", "wait 1.1", "GameController.NextBuilding", "wait 1.1");
         string screen = game.Run("GameController.Fight", "wait 14.9", "show");
         Assert.Contains("GUI/Top Fight/Time: 1", screen);

@@ -9,23 +9,6 @@ public class ProgressTests
 {
     static readonly string[] names = { "House", "Big House", "Police", "Coffee Shop", "Office", "Gym", "Mall", "Fuel Station", "Car Repair", "Cinema", "Barber Shop" };
 
-    /// <summary>
-    /// Starts with the given gold and the buildings as the change leaves them.
-    /// </summary>
-    static Game Start(SaveFolder save, long gold, Action<List<Building>> change)
-    {
-        save.Seed(() =>
-        {
-            StorageHelper.SaveGold(new Gold(gold));
-            List<Building> buildings = StorageHelper.CreateBuildings();
-            change(buildings);
-            StorageHelper.SaveBuildings(buildings);
-        });
-        var game = new Game(save.Path);
-        game.Run("wait 1");
-        return game;
-    }
-
     static void Clear(Building building)
     {
         building.Opponents.Destroyed = true;
@@ -41,7 +24,7 @@ public class ProgressTests
     public void J8_PoliceResearchShowsAndUpgradesTheDamage()
     {
         using var save = new SaveFolder();
-        var game = Start(save, 150000, b => Clear(b[2]));
+        var game = Game.Start(save, 150000, b => Clear(b[2]));
         string screen = game.Run(GoTo(3).Append("GameController.ShowResearchSoldiers").Append("show").ToArray());
         Assert.Contains("GUI/Bottom Police/Research/Tap Level: (1 LVL)", screen);
         Assert.Contains("GUI/Bottom Police/Research/Tap Damage: 500 DAMAGE PER TAP", screen);
@@ -63,7 +46,7 @@ public class ProgressTests
     public void J9_GymResearchRaisesTheIncomeThroughTheBonuses()
     {
         using var save = new SaveFolder();
-        var game = Start(save, 100000000, b =>
+        var game = Game.Start(save, 100000000, b =>
         {
             Clear(b[5]);
             b[0].Idle.Level = 20;
@@ -87,7 +70,7 @@ public class ProgressTests
     public void J10_MedalsShowAndRaiseTheMultipliers()
     {
         using var save = new SaveFolder();
-        var game = Start(save, 0, b =>
+        var game = Game.Start(save, 0, b =>
         {
             Clear(b[9]);
             b[0].Idle.Level = 20;
@@ -109,7 +92,7 @@ public class ProgressTests
     public void J11_TheFireStationBlessesABuildingWhoseTapsAddItsPower()
     {
         using var save = new SaveFolder();
-        var game = Start(save, 1000000000000, b =>
+        var game = Game.Start(save, 1000000000000, b =>
         {
             foreach (Building building in b.Where(x => x.BuildingType == BuildingTypes.GENERAL || x.BuildingID == 12))
             {
@@ -140,7 +123,7 @@ public class ProgressTests
     {
         using var save = new SaveFolder();
         save.Prefs("{\"secure.diamonds_c\": 3}");
-        var game = Start(save, 5000000000000, b => { });
+        var game = Game.Start(save, 5000000000000);
         string screen = game.Run(GoTo(13).Append("GuiBottomPrestigeView.ShowPrestigePanel").Append("show").ToArray());
         Assert.Contains("Bottom Prestige/Prestige/Level: (LVL 2)", screen);
         Assert.Contains("Bottom Prestige/Prestige/Bonus: TAP BONUS: 200% GOLD", screen);
@@ -170,7 +153,7 @@ public class ProgressTests
             prestige.CurrentLevel = 16;
             StorageHelper.SavePrestige(prestige);
         });
-        var game = Start(save, 0, b => { });
+        var game = Game.Start(save, 0);
         string screen = game.Run(GoTo(13).Append("GuiBottomPrestigeView.ShowPrestigePanel").Append("show").ToArray());
         Assert.Contains("Bottom Prestige/Max Prestige/Title: YOU REACHED THE MAX PRESTIGE!", screen);
         Assert.DoesNotContain("Bottom Prestige/Prestige/", screen);

@@ -1,5 +1,3 @@
-using ClickerCore;
-using ClickerCore.Model;
 using Xunit;
 
 public class StartTests
@@ -8,9 +6,8 @@ public class StartTests
     public void J1_StartShowsTheMainSceneAndASecondStartResumes()
     {
         using var save = new SaveFolder();
-        save.Seed(() => StorageHelper.SaveGold(new Gold(20000)));
-        var first = new Game(save.Path);
-        string screen = first.Run("wait 1", "show");
+        var first = Game.Start(save, 20000);
+        string screen = first.Run("show");
         Assert.Contains("GUI/Top/Building: House", screen);
         Assert.Contains("GUI/Top/Gold: 20.0 K", screen);
         Assert.Contains("GUI/Top/Gold Per Sec: 0 PER SEC", screen);
