@@ -1,3 +1,4 @@
+using ClickerCore;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -10,10 +11,13 @@ public class CollectPanelView : MonoBehaviour
 
     long amount;
 
+    /// <summary>
+    /// Adds the amount to what is waiting; the message shows the total in place of {0}.
+    /// </summary>
     protected void Show(long amount, string message)
     {
-        this.amount = amount;
-        amountText.text = message;
+        this.amount += amount;
+        amountText.text = string.Format(message, this.amount.ToShortString());
         gameObject.SetActive(true);
     }
 

@@ -233,6 +233,7 @@ public class GameController : MonoBehaviour
         buildingsController.BuildBuilding();
         Save();
         CurrentStage.buildingView.gameObject.SetActive(true);
+        CurrentStage.zombieView.gameObject.SetActive(false);
         SetUpPowersAndMultipliers();
         ShowBuilding();
     }
@@ -362,7 +363,9 @@ public class GameController : MonoBehaviour
         entiromentView.SetUpCameraAfterPrestigeUpgrade();
         buildingsController.BonusesController.CalculateBonusTapMultiplier(BonusType.PRESTIGE);
         SetUpPowersAndMultipliers();
+        blessedBuildingController.Bless();
         guiView.messagesView.HideMaxCoins();
+        guiView.bottomPrestigeView.SetUpGemsCount();
         guiView.topPlayGeneralView.DisplayPrestigeAndGems(PrestigeController.CurrentPrestigeLevelNumber, PrestigeController.GetGemsBalance());
         ShowBuilding();
         mascottController.Say(CurrentBuilding.Building);
@@ -584,7 +587,10 @@ public class GameController : MonoBehaviour
     {
         CurrentBuilding.CalculateIdlePerSec();
         blessedBuildingController.CalculateBlessedTapPower();
-        idlePerSecwBonus = (long)(buildingsController.CalculateIdlePerSec() * BonusesController.BonusIdleMultiplier);
+        // Each general building's idle with the bonus multiplier, as its own panel shows it.
+        idlePerSecwBonus = BuildingsController.Buildings
+            .Where(b => b.BuildingType == BuildingTypes.GENERAL)
+            .Sum(b => (long)(SkillHelper.CalculatePower(b.Idle) * BonusesController.BonusIdleMultiplier));
         guiView.topPlayGeneralView.DisplayGoldPerSec(idlePerSecwBonus.ToShortString());
         DisplayGold();
     }

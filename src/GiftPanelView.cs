@@ -1,5 +1,3 @@
-using ClickerCore;
-
 /// <summary>
 /// The daily gift panel.
 /// </summary>
@@ -7,6 +5,6 @@ public class GiftPanelView : CollectPanelView
 {
     public void Show(long gold)
     {
-        Show(gold, "A GIFT FOR YOU!\n(+" + gold.ToShortString() + " COINS)");
+        Show(gold, "A GIFT FOR YOU!\n(+{0} COINS)");
     }
 }

@@ -1,5 +1,3 @@
-using ClickerCore;
-
 /// <summary>
 /// Shows what the people earned while the player was away.
 /// </summary>
@@ -7,6 +5,6 @@ public class OfflineIncomeView : CollectPanelView
 {
     public void Show(long income)
     {
-        Show(income, "WHILE YOU WERE AWAY\nYOU EARNED\n(+" + income.ToShortString() + " COINS)");
+        Show(income, "WHILE YOU WERE AWAY\nYOU EARNED\n(+{0} COINS)");
     }
 }

@@ -99,7 +99,7 @@ public class PlayTests
     public void J7_EnoughTapsWinTheFightAndTimeOverLosesIt()
     {
         using var save = new SaveFolder();
-        var game = Game.Start(save, 0);
+        var game = Game.Start(save, 75000);
         game.Run("GameController.NextBuilding", "wait 1.1", "GameController.NextBuilding", "wait 1.1");
         string screen = game.Run("GameController.Fight", "wait 14.9", "show");
         Assert.Contains("GUI/Top Fight/Time: 1", screen);
@@ -118,5 +118,7 @@ public class PlayTests
         screen = game.Run("wait 2.5", "show");
         Assert.Contains("GUI/Messages/Fight End: Victory!", screen);
         Assert.Contains("GUI/Bottom Build/Cost: 75.0 K", screen);
+        game.Run("GameController.Build");
+        Assert.False((bool)game.Component("Environment/Stage 3/Zombies", "ZombieView").gameObject.activeInHierarchy);
     }
 }

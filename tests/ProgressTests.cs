@@ -60,7 +60,7 @@ public class ProgressTests
         screen = game.Run("GameController.UpgradeGeneralIdle", "show");
         Assert.Contains("GUI/Top/Gold: 42.0 M", screen);
         Assert.Contains("GUI/Bottom Gym/Research/Idle Power: +5% IDLE POWER", screen);
-        Assert.Contains("GUI/Top/Gold Per Sec: 176 PER SEC", screen);
+        Assert.Contains("GUI/Top/Gold Per Sec: 167 PER SEC", screen);
         screen = game.Run("GameController.UpgradeGeneralTap", "show");
         Assert.Contains("[sound] gui error", screen);
         Assert.Contains("GUI/Bottom Gym/Research/Tap Level: (1 LVL)", screen);
@@ -74,7 +74,7 @@ public class ProgressTests
         {
             Clear(b[9]);
             b[0].Idle.Level = 20;
-            b[2].Tap.Level = 31;
+            b[2].Tap.Level = 30;
             b[2].Idle.Level = 30;
         });
         string screen = game.Run(GoTo(10).Append("GuiBottomAchievementsView.SetUp").Append("show").ToArray());
@@ -123,7 +123,7 @@ public class ProgressTests
     {
         using var save = new SaveFolder();
         save.Prefs("{\"secure.diamonds_c\": 3}");
-        var game = Game.Start(save, 5000000000000);
+        var game = Game.Start(save, 5000000000000, b => Clear(b[11]));
         string screen = game.Run(GoTo(13).Append("GuiBottomPrestigeView.ShowPrestigePanel").Append("show").ToArray());
         Assert.Contains("Bottom Prestige/Prestige/Level: (LVL 2)", screen);
         Assert.Contains("Bottom Prestige/Prestige/Bonus: TAP BONUS: 200% GOLD", screen);
@@ -141,6 +141,9 @@ public class ProgressTests
         Assert.Contains("GUI/Top/Prestige Icons/Gems: 0", screen);
         Assert.Contains("GUI/Tap Texts/Text 1: +14", screen);
         Assert.Contains("GUI/Top/Gold: 14", screen);
+        Assert.False((bool)game.Component("GUI/Super Power/Thunder", "UnityEngine.UI.Image").gameObject.activeSelf);
+        screen = game.Run(GoTo(13).Append("GuiBottomPrestigeView.ShowPrestigePanel").Append("show").ToArray());
+        Assert.Contains("Bottom Prestige/Prestige/Gems: 0/7", screen);
     }
 
     [Fact]

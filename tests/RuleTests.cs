@@ -36,7 +36,7 @@ public class RuleTests
         save.Seed(() =>
         {
             var buildings = StorageHelper.CreateBuildings();
-            buildings[2].Tap.Level = 51;
+            buildings[2].Tap.Level = 50;
             buildings[2].Idle.Level = 50;
             buildings[5].Tap.Level = 10;
             buildings[5].Idle.Level = 9;
@@ -46,7 +46,9 @@ public class RuleTests
             Achievement police = AchievementsController.Achievements.First(a => a.AchievementType == AchievementType.SOLDIERS_UPGRADE);
             Assert.Equal(AchievementMedal.GOLD, police.Medal);
             Assert.Equal(1.3, police.Multiplier, 5);
-            Assert.Equal(AchievementMedal.NONE, AchievementsController.AchievementDisplays.First(d => d.Type == AchievementType.SOLDIERS_UPGRADE).NextMedal);
+            AchievementDisplay display = AchievementsController.AchievementDisplays.First(d => d.Type == AchievementType.SOLDIERS_UPGRADE);
+            Assert.Equal(AchievementMedal.NONE, display.NextMedal);
+            Assert.Equal(30, display.CurrentIncrease);
             Assert.Equal(AchievementMedal.NONE, AchievementsController.Achievements.First(a => a.AchievementType == AchievementType.GENERAL_UPGRADE).Medal);
             Assert.Equal(1.3, AchievementsController.AchievementsIdleMultiplier, 5);
             Assert.Equal(1, AchievementsController.AchievementsTapMultiplier, 5);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.Json.Nodes;
 using System.Threading;
 using ClickerCore;
@@ -14,7 +15,7 @@ public class ServiceTests
     /// </summary>
     static void PaidStore(Game game)
     {
-        game.Type("EasyMobile.InAppPurchasing").GetField("Store").SetValue(null, (Func<string, bool>)(product => true));
+        game.Type("EasyMobile.InAppPurchasing").GetField("Store", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, (Func<string, bool>)(product => true));
     }
 
     static void SetSecureString(Game game, string key, string value)
@@ -139,8 +140,11 @@ public class ServiceTests
         SetSecureString(game, "income_start", DateTime.Now.AddHours(-2).ToString());
         string screen = game.Run("resume", "show");
         Assert.Contains("GUI/Offline Income/Income: WHILE YOU WERE AWAY YOU EARNED (+115.2 K COINS)", screen);
+        game.Run("pause");
+        SetSecureString(game, "income_start", DateTime.Now.AddMinutes(-30).ToString());
+        Assert.Contains("GUI/Offline Income/Income: WHILE YOU WERE AWAY YOU EARNED (+144.0 K COINS)", game.Run("resume", "show"));
         screen = game.Run("GameController.CollectOfflineIncome", "show");
-        Assert.Contains("GUI/Top/Gold: 115.2 K", screen);
+        Assert.Contains("GUI/Top/Gold: 144.0 K", screen);
         Assert.DoesNotContain("Offline Income", screen);
         game.Run("quit");
 

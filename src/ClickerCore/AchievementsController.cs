@@ -206,9 +206,7 @@ namespace ClickerCore
             switch (soldiersUpgradeAchievement.Medal)
             {
                 case AchievementMedal.NONE:
-                    // Tap uses a strict greater-than while idle uses greater-or-equal, so tap must
-                    // reach 31 for this step.
-                    if (BuildingsController.SoldiersBuilding.Tap.Level > 30
+                    if (BuildingsController.SoldiersBuilding.Tap.Level >= 30
                         && BuildingsController.SoldiersBuilding.Idle.Level >= 30)
                     {
                         UpgradeAchievement(soldiersUpgradeAchievement, 1.1f, AchievementMedal.BRONZE);
@@ -219,7 +217,7 @@ namespace ClickerCore
                     }
                     break;
                 case AchievementMedal.BRONZE:
-                    if (BuildingsController.SoldiersBuilding.Tap.Level > 40
+                    if (BuildingsController.SoldiersBuilding.Tap.Level >= 40
                         && BuildingsController.SoldiersBuilding.Idle.Level >= 40)
                     {
                         UpgradeAchievement(soldiersUpgradeAchievement, 1.2f, AchievementMedal.SILVER);
@@ -230,7 +228,7 @@ namespace ClickerCore
                     }
                     break;
                 case AchievementMedal.SILVER:
-                    if (BuildingsController.SoldiersBuilding.Tap.Level > 50
+                    if (BuildingsController.SoldiersBuilding.Tap.Level >= 50
                         && BuildingsController.SoldiersBuilding.Idle.Level >= 50)
                     {
                         UpgradeAchievement(soldiersUpgradeAchievement, 1.3f, AchievementMedal.GOLD);
@@ -472,12 +470,12 @@ namespace ClickerCore
         }
 
         /// <summary>
-        /// Converts a multiplier to a truncated percentage. For example, 1.3 gives 30 and 0.5 gives
-        /// -50.
+        /// Converts a multiplier to a percentage rounded to the nearest whole. For example, 1.3 gives 30
+        /// and 0.5 gives -50.
         /// </summary>
         static int MultiplierToIncrease(double multiplier)
         {
-            return (int)((multiplier - 1) * 100);
+            return (int)Math.Round((multiplier - 1) * 100);
         }
 
         /// <summary>

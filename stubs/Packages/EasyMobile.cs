@@ -22,7 +22,7 @@ namespace EasyMobile
         public static event Action<IAPProduct> PurchaseFailed;
 
         /// <summary>Whether the store takes payment for a product: never, unless a test says so.</summary>
-        public static Func<string, bool> Store = productName => false;
+        static Func<string, bool> Store = productName => false;
 
         public static void Purchase(string productName)
         {

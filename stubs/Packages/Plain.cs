@@ -1,6 +1,6 @@
 // Stand-ins, plain, for GUIAnimator (GUIAnim, GUIAnimSystem), EnergyBar, the CFX demo script
 // (CFX_Demo_Translate) and the Google Play Games types. GUIAnim runs its hooks on Awake, Start and on
-// MoveIn/MoveOut; EnergyBar writes its value into a Text on its object, as its bar would show it.
+// MoveIn; EnergyBar writes its value into a Text on its object, as its bar would show it.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -11,7 +11,7 @@ namespace GUIAnimator
         /// <summary>Set by Anim_Awake, which a subclass must call.</summary>
         public bool initialized;
 
-        /// <summary>Whether the element last moved in.</summary>
+        /// <summary>Whether the element moved in.</summary>
         public bool movedIn;
 
         void Awake() => Anim_Awake();
@@ -27,15 +27,6 @@ namespace GUIAnimator
             Anim_In_AllComplete();
         }
 
-        public void MoveOut()
-        {
-            Anim_Out_Move(); Anim_Out_MoveComplete();
-            Anim_Out_Rotate(); Anim_Out_RotateComplete();
-            Anim_Out_Scale(); Anim_Out_ScaleComplete();
-            Anim_Out_Fade(); Anim_Out_FadeComplete();
-            Anim_Out_AllComplete();
-        }
-
         public virtual void Anim_Awake() => initialized = true;
         public virtual void Anim_Start() { }
         public virtual void Anim_In_Move() => movedIn = true;
@@ -47,7 +38,7 @@ namespace GUIAnimator
         public virtual void Anim_In_Fade() { }
         public virtual void Anim_In_FadeComplete() { }
         public virtual void Anim_In_AllComplete() { }
-        public virtual void Anim_Out_Move() => movedIn = false;
+        public virtual void Anim_Out_Move() { }
         public virtual void Anim_Out_MoveComplete() { }
         public virtual void Anim_Out_Rotate() { }
         public virtual void Anim_Out_RotateComplete() { }
