@@ -37,6 +37,8 @@ public class GuiBottomAchievementsView : MonoBehaviour
 
     public void SetUp()
     {
+        // Activated first: its OnEnable hides the panel, which ShowPanel then opens.
+        this.gameObject.SetActive(true);
         ShowPanel();
         // Queried again after ShowPanel, because GetComponentsInChildren skips inactive objects
         // and Awake may run while the panel is hidden.
@@ -51,7 +53,6 @@ public class GuiBottomAchievementsView : MonoBehaviour
             guiAch.ShowAchievement(ad);
             guiAch.SetMedal(SetMedal(ad));
         }
-        this.gameObject.SetActive(true);
     }
 
     /// <summary>

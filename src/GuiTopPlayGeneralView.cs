@@ -33,7 +33,7 @@ public class GuiTopPlayGeneralView : MonoBehaviour
 	public void DisplayGold (string gold, string goldPerSec)
 	{
 		goldTxt.text = gold;
-		goldPerSecTxt.text = goldPerSec;
+		goldPerSecTxt.text = goldPerSec + " PER SEC";
 	}
 
 	public void DisplayGoldPerSec (string goldPerSec)

@@ -12,7 +12,7 @@ public class OfflineIncomeHelper
     private const string startTimeKey = "income_start";
     private const string incomeStartedKey = "income_started";
     /// <summary>
-    /// The cap is 1200 minutes (20 hours), but CalculateOfflineIcome does not apply it.
+    /// The cap is 1200 minutes (20 hours); CalculateOfflineIcome pays no more than that.
     /// </summary>
     public const int maxOfflineIncomeMinutes = 20*60;
     private const int minOfflineIncomeMinutes = 1;
@@ -59,6 +59,7 @@ public class OfflineIncomeHelper
         {
             return 0L;
         }
+        minutes = Math.Min(minutes, maxOfflineIncomeMinutes);
         // Offline pays 10% of idle income: 60 minutes at 100 per second gives 60 × 60 × 100 × 0.1
         // = 36000.
         long offlineIncome = (long)(minutes * 60 * GameController.IdlePerSecwBonus * 0.1f);

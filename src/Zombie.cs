@@ -50,7 +50,7 @@ public class Zombie : MonoBehaviour {
 
 	public void Idle()
 	{
-		AnimatorHelper.SetFightTrigger (anim);
+		AnimatorHelper.SetIdleTriger (anim);
 	}
 
 	/// <summary>

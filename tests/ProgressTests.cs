@@ -70,14 +70,14 @@ public class ProgressTests
     public void J10_MedalsShowAndRaiseTheMultipliers()
     {
         using var save = new SaveFolder();
-        var game = Game.Start(save, 0, b =>
+        var game = Game.Start(save, 20000000000, b =>
         {
-            Clear(b[9]);
+            b[9].Opponents.Destroyed = true;
             b[0].Idle.Level = 20;
             b[2].Tap.Level = 30;
             b[2].Idle.Level = 30;
         });
-        string screen = game.Run(GoTo(10).Append("GuiBottomAchievementsView.SetUp").Append("show").ToArray());
+        string screen = game.Run(GoTo(10).Append("GameController.Build").Append("show").ToArray());
         Assert.Contains("GUI/Top/Gold Per Sec: 176 PER SEC", screen);
         Assert.Contains("Medals Panel/SOLDIERS_UPGRADE/Title: POLICEMAN", screen);
         Assert.Contains("Medals Panel/SOLDIERS_UPGRADE/Description: INCREASE TAP AND COP ATTACK TO LVL40 (+10% IDLE)", screen);

@@ -120,7 +120,7 @@ public class RuleTests
         Assert.Equal(7, skill.Upgrade());
         Assert.Equal(1.35, skill.CalculateCurrentLevelMultiplier(), 6);
         Assert.Equal(1.8225 - 1.35, skill.CalculateNextLevelMultiplierGrowth(), 5);
-        Assert.Equal(-3, skill.CalculateNextLevelPowerGrowth());
+        Assert.Equal(3, skill.CalculateNextLevelPowerGrowth());
     }
 
     [Theory]

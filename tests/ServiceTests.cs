@@ -149,9 +149,9 @@ public class ServiceTests
         game.Run("quit");
 
         JsonNode prefs = JsonNode.Parse(File.ReadAllText(Path.Combine(save.Path, "playerprefs.json")));
-        prefs["secure.income_start"] = DateTime.Now.AddMinutes(-30).ToString();
+        prefs["secure.income_start"] = DateTime.Now.AddHours(-30).ToString();
         File.WriteAllText(Path.Combine(save.Path, "playerprefs.json"), prefs.ToJsonString());
-        Assert.Contains("GUI/Offline Income/Income: WHILE YOU WERE AWAY YOU EARNED (+28.8 K COINS)", new Game(save.Path).Run("wait 1", "show"));
+        Assert.Contains("GUI/Offline Income/Income: WHILE YOU WERE AWAY YOU EARNED (+1.2 M COINS)", new Game(save.Path).Run("wait 1", "show"));
     }
 
     [Fact]

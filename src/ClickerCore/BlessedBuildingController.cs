@@ -100,6 +100,8 @@ namespace ClickerCore
             {
                 UpgradeCost = 0;
                 TapPower = 0;
+                UpgradeCostString = ExtensionMethods.ToShortString(UpgradeCost);
+                TapPowerString = ExtensionMethods.ToShortString(TapPower);
             }
         }
 

@@ -279,8 +279,9 @@ namespace ClickerCore
                 this.PostponeGift(2);
             }
             this.CheckForGift();
-            // Called by name every 10 seconds. A resume calls SetUpGift again, which adds another
-            // repeating check.
+            // Called by name every 10 seconds. A resume calls SetUpGift again, so the earlier
+            // repeating check is cancelled first.
+            CancelInvoke("CheckForGift");
             InvokeRepeating("CheckForGift", 0f, 10f);
         }
 

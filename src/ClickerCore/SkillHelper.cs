@@ -77,9 +77,8 @@ namespace ClickerCore
         
        public static long CalculateNextLevelPowerGrowth(this Skill skill)
        {
-           // Current power minus next-level power, so the result is negative whenever the power
-           // rises.
-           return (long)(skill.CalculatePower() - skill.CalculateNextLevelPower());
+           // Next-level power minus current power: how much the next level adds.
+           return (long)(skill.CalculateNextLevelPower() - skill.CalculatePower());
        }
 
     }

@@ -255,7 +255,7 @@ namespace ClickerCore {
       if (!Authenticated())
         return;
 
-      GameServices.RevealAchievement(achievementID);
+      GameServices.UnlockAchievement(achievementID);
     }
   }
 }

@@ -73,7 +73,7 @@ namespace EasyMobile
 
         public static void ReportScore(long score, string leaderboardName) => scores[leaderboardName] = score;
 
-        public static void RevealAchievement(string achievementName)
+        public static void UnlockAchievement(string achievementName)
         {
             if (!achievements.Contains(achievementName)) achievements.Add(achievementName);
         }

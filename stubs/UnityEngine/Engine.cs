@@ -228,7 +228,8 @@ namespace UnityEngine
         internal static void AddInvoke(MonoBehaviour target, string method, float time, float repeat) =>
             invocations.Add(new Invocation { target = target, method = method, time = Time.time + time, repeat = repeat });
 
-        internal static void CancelInvokes(MonoBehaviour target) => invocations.RemoveAll(i => i.target == target);
+        internal static void CancelInvokes(MonoBehaviour target, string method = null) =>
+            invocations.RemoveAll(i => i.target == target && (method == null || i.method == method));
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator body)
         {

@@ -203,6 +203,8 @@ namespace UnityEngine
 
         public void CancelInvoke() => Engine.CancelInvokes(this);
 
+        public void CancelInvoke(string methodName) => Engine.CancelInvokes(this, methodName);
+
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
         public void StopAllCoroutines() => Engine.StopCoroutines(this);

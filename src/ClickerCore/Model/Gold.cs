@@ -28,7 +28,7 @@ namespace ClickerCore.Model
 		/// <param name="quantity"> Coins. may be negative</param>
 		public void Add(long quantity)
 		{
-			if(this.quantity < PrestigeController.MaxCoins) {
+			if(this.quantity + quantity < PrestigeController.MaxCoins) {
 				this.quantity += quantity;
 			} else {
 				this.quantity = PrestigeController.MaxCoins;
