@@ -5,7 +5,7 @@ using Xunit;
 public class DemoTests
 {
     [Fact]
-    public void J22_SecurePlayerPrefsGiveBackWhatWasStored()
+    public void SecurePlayerPrefsGiveBackWhatWasStored()
     {
         using var save = new SaveFolder();
         string log = new Game(save.Path).Run("load 2", "wait 0.1");
@@ -13,7 +13,7 @@ public class DemoTests
     }
 
     [Fact]
-    public void J23_BitStrapFindsInactiveParentsAndKeepsTheGraphsLinks()
+    public void BitStrapFindsInactiveParentsAndKeepsTheGraphsLinks()
     {
         using var save = new SaveFolder();
         var game = new Game(save.Path);
@@ -26,7 +26,7 @@ public class DemoTests
     }
 
     [Fact]
-    public void J24_SceneBehavioursAnimateRotateStopAndHideThemselves()
+    public void SceneBehavioursAnimateRotateStopAndHideThemselves()
     {
         using var save = new SaveFolder();
         var game = Game.Start(save, 250);

@@ -9,7 +9,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void J2_TapAddsGoldWithTheBonusUntilTheMaxCoins()
+    public void TapAddsGoldWithTheBonusUntilTheMaxCoins()
     {
         using var save = new SaveFolder();
         var game = Game.Start(save, 4999999999990);
@@ -23,7 +23,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void J3_IdleIncomeIsPaidEverySecondOverThePeople()
+    public void IdleIncomeIsPaidEverySecondOverThePeople()
     {
         using var save = new SaveFolder();
         var game = Game.Start(save, 250);
@@ -36,7 +36,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void J4_MovingHidesTheGuiUntilTheCameraArrives()
+    public void MovingHidesTheGuiUntilTheCameraArrives()
     {
         using var save = new SaveFolder();
         var game = Game.Start(save, 0);
@@ -56,7 +56,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void J5_BuildingPaysItsCostOnlyWhenTheGoldSuffices()
+    public void BuildingPaysItsCostOnlyWhenTheGoldSuffices()
     {
         using var save = new SaveFolder();
         var game = Game.Start(save, 11995);
@@ -73,7 +73,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void J6_UpgradesPayTheirCostUpToTheMaxLevel()
+    public void UpgradesPayTheirCostUpToTheMaxLevel()
     {
         using var save = new SaveFolder();
         var game = Game.Start(save, 100000);
@@ -96,7 +96,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void J7_EnoughTapsWinTheFightAndTimeOverLosesIt()
+    public void EnoughTapsWinTheFightAndTimeOverLosesIt()
     {
         using var save = new SaveFolder();
         var game = Game.Start(save, 75000);

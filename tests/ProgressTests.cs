@@ -21,7 +21,7 @@ public class ProgressTests
     }
 
     [Fact]
-    public void J8_PoliceResearchShowsAndUpgradesTheDamage()
+    public void PoliceResearchShowsAndUpgradesTheDamage()
     {
         using var save = new SaveFolder();
         var game = Game.Start(save, 150000, b => Clear(b[2]));
@@ -43,7 +43,7 @@ public class ProgressTests
     }
 
     [Fact]
-    public void J9_GymResearchRaisesTheIncomeThroughTheBonuses()
+    public void GymResearchRaisesTheIncomeThroughTheBonuses()
     {
         using var save = new SaveFolder();
         var game = Game.Start(save, 100000000, b =>
@@ -67,7 +67,7 @@ public class ProgressTests
     }
 
     [Fact]
-    public void J10_MedalsShowAndRaiseTheMultipliers()
+    public void MedalsShowAndRaiseTheMultipliers()
     {
         using var save = new SaveFolder();
         var game = Game.Start(save, 20000000000, b =>
@@ -89,7 +89,7 @@ public class ProgressTests
     }
 
     [Fact]
-    public void J11_TheFireStationBlessesABuildingWhoseTapsAddItsPower()
+    public void TheFireStationBlessesABuildingWhoseTapsAddItsPower()
     {
         using var save = new SaveFolder();
         var game = Game.Start(save, 1000000000000, b =>
@@ -119,7 +119,7 @@ public class ProgressTests
     }
 
     [Fact]
-    public void J12_PrestigeBuysGemsThenStartsOverWithMoreMaxCoins()
+    public void PrestigeBuysGemsThenStartsOverWithMoreMaxCoins()
     {
         using var save = new SaveFolder();
         save.Prefs("{\"secure.diamonds_c\": 3}");
@@ -147,7 +147,7 @@ public class ProgressTests
     }
 
     [Fact]
-    public void J12_TheLastPrestigeLevelShowsTheMaxPanel()
+    public void TheLastPrestigeLevelShowsTheMaxPanel()
     {
         using var save = new SaveFolder();
         save.Seed(() =>

@@ -24,7 +24,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void J13_PurchasesGrantNothingUnpaidAndGemsOrTheCompassWhenPaid()
+    public void PurchasesGrantNothingUnpaidAndGemsOrTheCompassWhenPaid()
     {
         using var save = new SaveFolder();
         var game = new Game(save.Path);
@@ -51,7 +51,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void J14_TheSheriffsOffersPayAfterTheAdAndADeclinedOneShowsAnInterstitial()
+    public void TheSheriffsOffersPayAfterTheAdAndADeclinedOneShowsAnInterstitial()
     {
         using var save = new SaveFolder();
         var game = new Game(save.Path);
@@ -108,7 +108,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void J15_TheDailyGiftIsCollectedThroughItsPanel()
+    public void TheDailyGiftIsCollectedThroughItsPanel()
     {
         using var save = new SaveFolder();
         DateTime due = DateTime.Now.AddSeconds(2);
@@ -125,7 +125,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void J16_OfflineIncomeIsPaidWhenThePlayerComesBack()
+    public void OfflineIncomeIsPaidWhenThePlayerComesBack()
     {
         using var save = new SaveFolder();
         save.Seed(() =>
@@ -155,7 +155,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void J17_SettingsSwitchesPersistAndOpenTheScreens()
+    public void SettingsSwitchesPersistAndOpenTheScreens()
     {
         using var save = new SaveFolder();
         save.Seed(() => StorageHelper.SaveGold(new Gold(20000)));
@@ -180,7 +180,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void J18_RateUsShowsFromTheSecondDayUntilRated()
+    public void RateUsShowsFromTheSecondDayUntilRated()
     {
         using var save = new SaveFolder();
         Assert.DoesNotContain("Rate Us", new Game(save.Path).Run("wait 2", "show", "quit"));
@@ -205,7 +205,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void J19_TheBannerComesTwoSecondsAfterTheStart()
+    public void TheBannerComesTwoSecondsAfterTheStart()
     {
         using var save = new SaveFolder();
         var game = new Game(save.Path);
@@ -214,7 +214,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void J20_TheMascotRemarksOnTheBuildingAndAtOnceOnEvents()
+    public void TheMascotRemarksOnTheBuildingAndAtOnceOnEvents()
     {
         using var save = new SaveFolder();
         var game = new Game(save.Path);
@@ -230,7 +230,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void J21_SocialUnlocksPrestigeAchievementsAndReportsTheScore()
+    public void SocialUnlocksPrestigeAchievementsAndReportsTheScore()
     {
         using var save = new SaveFolder();
         save.Prefs("{\"secure.diamonds_c\": 4}");

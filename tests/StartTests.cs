@@ -3,7 +3,7 @@ using Xunit;
 public class StartTests
 {
     [Fact]
-    public void J1_StartShowsTheMainSceneAndASecondStartResumes()
+    public void StartShowsTheMainSceneAndASecondStartResumes()
     {
         using var save = new SaveFolder();
         var first = Game.Start(save, 20000);
