@@ -62,7 +62,7 @@ public class AdView : MonoBehaviour {
         offerAccepted = false;
     }
 
-    public void DiplayGiveEarnedGold(long gold)
+    public void DisplayGiveEarnedGold(long gold)
     {
         Debug.Log("Show Reward Panel");
         titleTxt.text = "SHERIFF (LVL" + MerchantController.Merchant.MerchantTapBonus.Level + ")";

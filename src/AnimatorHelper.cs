@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public static class AnimatorHelper
 {
-    public static void SetSittingOnGroungTrigger(this Animator anim)
+    public static void SetSittingOnGroundTrigger(this Animator anim)
     {
         anim.SetTrigger("Sit_t");
     }
@@ -52,7 +52,7 @@ public static class AnimatorHelper
         // use that exact spelling.
         anim.SetTrigger("HansOnHips_t");
     }
-    public static void SetIdleTriger(this Animator anim)
+    public static void SetIdleTrigger(this Animator anim)
     {
         anim.SetTrigger("Idle_t");
     }

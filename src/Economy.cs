@@ -7,7 +7,7 @@ using SecPlayerPrefs;
 /// </summary>
 public class Economy
 {
-    public delegate void CurrencyBalanceChaged(int amount);
+    public delegate void CurrencyBalanceChanged(int amount);
 
     public delegate void ItemBalanceChanged(string itemID, int amount);
 
@@ -17,7 +17,7 @@ public class Economy
 
     public static event ItemBalanceChanged OnItemBalanceChanged;
 
-    public static event CurrencyBalanceChaged OnCurrencyBalanceChanged;
+    public static event CurrencyBalanceChanged OnCurrencyBalanceChanged;
 
     public static int GetCurrencyBalance()
     {

@@ -22,7 +22,7 @@ public class FighterManager : MonoBehaviour
     {
         transform.position = opponent.position + fightOffset;
         gameObject.SetActive(true);
-        AnimatorHelper.SetIdleTriger(anim);
+        AnimatorHelper.SetIdleTrigger(anim);
     }
 
     public void Fight()
@@ -32,7 +32,7 @@ public class FighterManager : MonoBehaviour
 
     public void WonFight()
     {
-        AnimatorHelper.SetIdleTriger(anim);
+        AnimatorHelper.SetIdleTrigger(anim);
     }
 
     public void LostFight()

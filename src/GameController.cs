@@ -437,7 +437,7 @@ public class GameController : MonoBehaviour
     void OnGiveEarnedGold(long earnedGold)
     {
         AddGold(earnedGold);
-        guiView.adView.DiplayGiveEarnedGold(earnedGold);
+        guiView.adView.DisplayGiveEarnedGold(earnedGold);
         mascottController.InstaSay(DialogType.EndDeal);
     }
 
@@ -672,7 +672,7 @@ public class GameController : MonoBehaviour
             AudioManager.instance.PlayGUIError();
             return false;
         }
-        gold.Substract(cost);
+        gold.Subtract(cost);
         AudioManager.instance.PlayGUITouch();
         DisplayGold();
         return true;

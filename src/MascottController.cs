@@ -63,11 +63,11 @@ public class MascottController : MonoBehaviour
     /// Speaks at once, then starts the normal timer again from zero so the regular remark does not
     /// follow right behind.
     /// </summary>
-    public void InstaSay(DialogType dialotype)
+    public void InstaSay(DialogType dialogType)
     {
         StopAllCoroutines();
         CancelInvoke();
-        mascott.Say(dialogsController.Say(dialotype));
+        mascott.Say(dialogsController.Say(dialogType));
         InvokeSay();
     }
 

@@ -12,7 +12,7 @@ public class OfflineIncomeHelper
     private const string startTimeKey = "income_start";
     private const string incomeStartedKey = "income_started";
     /// <summary>
-    /// The cap is 1200 minutes (20 hours); CalculateOfflineIcome pays no more than that.
+    /// The cap is 1200 minutes (20 hours); CalculateOfflineIncome pays no more than that.
     /// </summary>
     public const int maxOfflineIncomeMinutes = 20*60;
     private const int minOfflineIncomeMinutes = 1;
@@ -38,7 +38,7 @@ public class OfflineIncomeHelper
         // culture changes, parsing can throw.
         DateTime startTime = DateTime.Parse(startTimeString);
         int minutes = (int)(DateTime.Now.Subtract(startTime).TotalMinutes);
-        long offlineIncome = CalculateOfflineIcome(minutes);
+        long offlineIncome = CalculateOfflineIncome(minutes);
 
         // Clears the flag so the same absence is paid only once.
         SecurePlayerPrefs.SetString(incomeStartedKey, bool.FalseString);
@@ -52,7 +52,7 @@ public class OfflineIncomeHelper
         SecurePlayerPrefs.SetString(incomeStartedKey, bool.TrueString);
     }
 
-    public static long CalculateOfflineIcome(int minutes)
+    public static long CalculateOfflineIncome(int minutes)
     {
         // One minute or less pays nothing.
         if (minutes <= minOfflineIncomeMinutes)

@@ -70,7 +70,7 @@ public class PersonManager : MonoBehaviour
         switch (animationType)
         {
             case AnimationType.SittingOnGround:
-                AnimatorHelper.SetSittingOnGroungTrigger(anim);
+                AnimatorHelper.SetSittingOnGroundTrigger(anim);
                 break;
             case AnimationType.WipeMouth:
                 AnimatorHelper.SetWipeMouthTrigger(anim);

@@ -8,7 +8,7 @@ public class TapTextManager : MonoBehaviour {
 		Vector3 endPosition = new Vector3(Screen.width/2 ,  6 * Screen.height / 7);
 		Vector3 moveAmount = new Vector3 (0, 500);
 		Vector3 scaleAmount = new Vector3(1.2f, 1.2f, 1.2f);
-		Vector3 rescaleAmoiunt = new Vector3(0.6f, 0.6f, 0.6f);
+		Vector3 rescaleAmount = new Vector3(0.6f, 0.6f, 0.6f);
 
 	void Awake()
 	{
@@ -21,7 +21,7 @@ public class TapTextManager : MonoBehaviour {
 		this.CancelInvoke ();
 			gameObject.MoveTo (endPosition, 1.2f, 0, EaseType.linear);
 			gameObject.ScaleTo (scaleAmount, 0.1f, 0, EaseType.easeOutSine);
-			gameObject.ScaleTo (rescaleAmoiunt, 0.2f, 0.1f, EaseType.easeInOutSine);
+			gameObject.ScaleTo (rescaleAmount, 0.2f, 0.1f, EaseType.easeInOutSine);
 			Invoke ("Deactivate", 1.2f);
 	}
 

@@ -33,7 +33,7 @@ public class Zombie : MonoBehaviour {
 
 	public void ZombieWon()
 	{
-		AnimatorHelper.SetIdleTriger (anim);
+		AnimatorHelper.SetIdleTrigger (anim);
 		fighter.LostFight ();
 	}
 		
@@ -50,7 +50,7 @@ public class Zombie : MonoBehaviour {
 
 	public void Idle()
 	{
-		AnimatorHelper.SetIdleTriger (anim);
+		AnimatorHelper.SetIdleTrigger (anim);
 	}
 
 	/// <summary>

@@ -34,7 +34,7 @@ namespace ClickerCore
         public static double progressIdleMultiplier = 1;
 
         //x50
-        static double bonusTapX50GoldTreshold;
+        static double bonusTapX50GoldThreshold;
 
         public BonusesController()
         {
@@ -59,16 +59,16 @@ namespace ClickerCore
             }
         }
 
-        public static double BonusTapX50GoldTreshold
+        public static double BonusTapX50GoldThreshold
         {
             get
             {
-                return bonusTapX50GoldTreshold;
+                return bonusTapX50GoldThreshold;
             }
 
             set
             {
-                bonusTapX50GoldTreshold = value;
+                bonusTapX50GoldThreshold = value;
             }
         }
         #endregion

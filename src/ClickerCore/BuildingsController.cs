@@ -14,7 +14,7 @@ namespace ClickerCore
         private CurrentBuildingController currentBuildingController;
 
         private SoldiersBuildingController soldiersBuildingController;
-        private GeneralResearchBuildingController generaResearchBuildingController;
+        private GeneralResearchBuildingController generalResearchBuildingController;
         private AchievementsController achievementsController;
         private BonusesController bonusesController;
 
@@ -33,7 +33,7 @@ namespace ClickerCore
 
         public SoldiersBuildingController SoldiersBuildingController => soldiersBuildingController;
 
-        public GeneralResearchBuildingController GeneralResearchBuildingController => generaResearchBuildingController;
+        public GeneralResearchBuildingController GeneralResearchBuildingController => generalResearchBuildingController;
 
         public AchievementsController AchievementsController => achievementsController;
 
@@ -228,7 +228,7 @@ namespace ClickerCore
             buildings = StorageHelper.LoadBuildings();
 
             soldiersBuildingController = new SoldiersBuildingController(Soldiersbuilding());
-            generaResearchBuildingController = new GeneralResearchBuildingController(Researchbuilding());
+            generalResearchBuildingController = new GeneralResearchBuildingController(Researchbuilding());
             achievementsController = new AchievementsController();
             bonusesController = new BonusesController();
 

@@ -15,7 +15,7 @@ namespace ClickerCore
         public delegate void ShowEarnGoldAd(long gold);
         public delegate void ShowTapBonusAd(int increaseMultiplier);
         public delegate void GiveEarnedGold(long gold);
-        public delegate void UpgradedTapBonus(int icreaseMultiplier);
+        public delegate void UpgradedTapBonus(int increaseMultiplier);
         public delegate void GiveGift(long gold);
         public delegate void GiftCounter(int minutes);
 
@@ -34,7 +34,7 @@ namespace ClickerCore
         private static Merchant merchant;
         private float lastBackButton;
         private float adsIntervalTime = 130f;
-        private float adsIntervalTimeForstDay = 150f;
+        private float adsIntervalTimeFirstDay = 150f;
         private float postponeAdTime = 4.5f;
         private float postponeGiftTime = 2f;
         private static long currentEarnGold = 0;
@@ -92,7 +92,7 @@ namespace ClickerCore
             // Players on their first day get a longer 150-second gap between offers.
             if (SoomlaStart.DaysOfPlay() == 0)
             {
-                adsIntervalTime = adsIntervalTimeForstDay;
+                adsIntervalTime = adsIntervalTimeFirstDay;
             }
             SetUpNextAdTime();
         }

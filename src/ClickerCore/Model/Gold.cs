@@ -36,7 +36,7 @@ namespace ClickerCore.Model
 			}
 		}
 
-		public void Substract(long quantity)
+		public void Subtract(long quantity)
 		{
 			SocialHelper.CheckLeaderboards(this.quantity);
 			this.quantity -= quantity;
