@@ -4,23 +4,23 @@ using UnityEngine;
 public class CFX_AutoStopLoopedEffect : MonoBehaviour
 {
 	public float effectDuration=2.5f;
-	private float d=0;
+	private float timeLeft=0;
 
 	void OnEnable()
 	{
 		// The countdown restarts on every enable, so pooled effects stop again each time they are
 		// used.
-		d=effectDuration;
+		timeLeft=effectDuration;
 	}
 
 	void Update()
 	{
-		// After stopping, d stays at or below zero, so stopping happens once per enable. A
+		// After stopping, timeLeft stays at or below zero, so stopping happens once per enable. A
 		// duration of zero or less never stops the effect.
-		if(d>0)
+		if(timeLeft>0)
 		{
-			d-=Time.deltaTime;
-			if(d<=0)
+			timeLeft-=Time.deltaTime;
+			if(timeLeft<=0)
 			{
 				// Stopping with true also stops child systems. Particles already emitted finish
 				// their lifetime.

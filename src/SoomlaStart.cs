@@ -44,9 +44,9 @@ public class SoomlaStart : MonoBehaviour
 		
 	}
 
-	private void onGoodBalanceChanged(string ItemID, int amount)
+	private void onGoodBalanceChanged(string itemID, int amount)
 	{
-		if (ItemID == EM_IAPConstants.Product_coin_doubler_id) 
+		if (itemID == EM_IAPConstants.Product_coin_doubler_id) 
 		{
 			CheckCoinDoubler ();
 			HideBanner ();
@@ -136,9 +136,9 @@ public class SoomlaStart : MonoBehaviour
 	
 	public static bool Rated()
 	{
-		const string startDateKey = "startdate";
+		const string ratedKey = "startdate";
 		// A missing key reads as 0, and any value above zero counts as rated.
-		var hasRated = PlayerPrefs.GetInt (startDateKey);
+		var hasRated = PlayerPrefs.GetInt (ratedKey);
 
 		if (hasRated > 0)
 			return true;
@@ -147,8 +147,8 @@ public class SoomlaStart : MonoBehaviour
 
 	public static void SetRatedTrue()
 	{
-		const string startDateKey = "startdate";
-		PlayerPrefs.SetInt (startDateKey, 1);
+		const string ratedKey = "startdate";
+		PlayerPrefs.SetInt (ratedKey, 1);
 	}
 
 }

@@ -298,54 +298,54 @@ namespace ClickerCore
 
         static void CheckPrestigeAchievement()
         {
-            Achievement PrestigeAchievement = achievements.FirstOrDefault(AchievementType_PRESTIGE_UPGRADE);
-            if (PrestigeAchievement == null)
+            Achievement prestigeAchievement = achievements.FirstOrDefault(AchievementType_PRESTIGE_UPGRADE);
+            if (prestigeAchievement == null)
             {
                 Debug.LogError("Can not find General Research Achievement");
                 return;
             }
             // The prestige multiplier is overwritten on every check, so this achievement always
             // reflects the current prestige multiplier, not the value stored at upgrade time.
-            PrestigeAchievement.Multiplier = PrestigeController.PrestigeMultiplier;
+            prestigeAchievement.Multiplier = PrestigeController.PrestigeMultiplier;
 
-            switch (PrestigeAchievement.Medal)
+            switch (prestigeAchievement.Medal)
             {
                 case AchievementMedal.NONE:
                     // CurrentLevel must exceed the step number: above 1 for bronze, above 2 for
                     // silver, above 3 for gold.
                     if (PrestigeController.Prestige.CurrentLevel > 1)
                     {
-                        UpgradeAchievement(PrestigeAchievement, PrestigeController.NextPrestigeMultiplier, AchievementMedal.BRONZE);
+                        UpgradeAchievement(prestigeAchievement, PrestigeController.NextPrestigeMultiplier, AchievementMedal.BRONZE);
                     }
                     else
                     {
-                        SetAchievementDisplay(PrestigeAchievement, AchievementMedal.BRONZE, PrestigeController.NextPrestigeMultiplier, "UPGRADE PRESTIGE TO LVL2");
+                        SetAchievementDisplay(prestigeAchievement, AchievementMedal.BRONZE, PrestigeController.NextPrestigeMultiplier, "UPGRADE PRESTIGE TO LVL2");
                     }
                     break;
                 case AchievementMedal.BRONZE:
                     if (PrestigeController.Prestige.CurrentLevel > 2)
                     {
-                        UpgradeAchievement(PrestigeAchievement, PrestigeController.NextPrestigeMultiplier, AchievementMedal.SILVER);
+                        UpgradeAchievement(prestigeAchievement, PrestigeController.NextPrestigeMultiplier, AchievementMedal.SILVER);
                     }
                     else
                     {
-                        SetAchievementDisplay(PrestigeAchievement, AchievementMedal.SILVER, PrestigeController.NextPrestigeMultiplier, "UPGRADE PRESTIGE TO LVL3");
+                        SetAchievementDisplay(prestigeAchievement, AchievementMedal.SILVER, PrestigeController.NextPrestigeMultiplier, "UPGRADE PRESTIGE TO LVL3");
                     }
                     break;
                 case AchievementMedal.SILVER:
                     if (PrestigeController.Prestige.CurrentLevel > 3)
                     {
-                        UpgradeAchievement(PrestigeAchievement, PrestigeController.NextPrestigeMultiplier, AchievementMedal.GOLD);
+                        UpgradeAchievement(prestigeAchievement, PrestigeController.NextPrestigeMultiplier, AchievementMedal.GOLD);
                     }
                     else
                     {
-                        SetAchievementDisplay(PrestigeAchievement, AchievementMedal.GOLD, PrestigeController.NextPrestigeMultiplier, "UPGRADE PRESTIGE TO LVL4");
+                        SetAchievementDisplay(prestigeAchievement, AchievementMedal.GOLD, PrestigeController.NextPrestigeMultiplier, "UPGRADE PRESTIGE TO LVL4");
                     }
                     break;
                 case AchievementMedal.GOLD:
                     // After GOLD the display keeps offering the next prestige multiplier as an
                     // open-ended goal.
-                    SetAchievementDisplay(PrestigeAchievement, AchievementMedal.OTHER, PrestigeController.NextPrestigeMultiplier, "KEEP UPGRADING PRESTIGE!");
+                    SetAchievementDisplay(prestigeAchievement, AchievementMedal.OTHER, PrestigeController.NextPrestigeMultiplier, "KEEP UPGRADING PRESTIGE!");
                     break;
             }
         }
@@ -443,18 +443,18 @@ namespace ClickerCore
         /// </summary>
         static void SetAchievementDisplay(Achievement achievement, AchievementMedal nextMedal, double nextMultiplier, string description)
         {
-            AchievementDisplay areaClearedDisplay = achievementDisplays.FirstOrDefault(ad => ad.Type == achievement.AchievementType);
-            if (areaClearedDisplay == null)
+            AchievementDisplay achievementDisplay = achievementDisplays.FirstOrDefault(ad => ad.Type == achievement.AchievementType);
+            if (achievementDisplay == null)
             {
                 Debug.LogError("Can not find Achievement Display of type: " + achievement.AchievementType);
                 return;
             }
 
-            areaClearedDisplay.CurrentMedal = achievement.Medal;
-            areaClearedDisplay.NextMedal = nextMedal;
-            areaClearedDisplay.CurrentIncrease = MultiplierToIncrease(achievement.Multiplier);
-            areaClearedDisplay.NextIncrease = IncreaseBetweenMultipliers(nextMultiplier, areaClearedDisplay.CurrentIncrease);
-            areaClearedDisplay.Description = description;
+            achievementDisplay.CurrentMedal = achievement.Medal;
+            achievementDisplay.NextMedal = nextMedal;
+            achievementDisplay.CurrentIncrease = MultiplierToIncrease(achievement.Multiplier);
+            achievementDisplay.NextIncrease = IncreaseBetweenMultipliers(nextMultiplier, achievementDisplay.CurrentIncrease);
+            achievementDisplay.Description = description;
         }
 
         /// <summary>
@@ -481,9 +481,9 @@ namespace ClickerCore
         /// <summary>
         /// Returns how many percentage points the next multiplier adds over the current increase.
         /// </summary>
-        static int IncreaseBetweenMultipliers(double multiplier1, int currentIncrease)
+        static int IncreaseBetweenMultipliers(double nextMultiplier, int currentIncrease)
         {
-            return MultiplierToIncrease(multiplier1) - currentIncrease;
+            return MultiplierToIncrease(nextMultiplier) - currentIncrease;
         }
 
         void CreateAchievementDisplays()
