@@ -51,8 +51,8 @@ public class AudioManager : MonoBehaviour
         DontDestroyOnLoad(gameObject);
         // A missing key reads as 0, so on first launch music and sound are on. Restoring also
         // writes the same value back.
-        MuteMusic((PlayerPrefs.GetInt(musicmutedKey) > 0) ? true : false);
-        MuteSound((PlayerPrefs.GetInt(soundmutedKey) > 0) ? true : false);
+        MuteMusic(PlayerPrefs.GetInt(musicmutedKey) > 0);
+        MuteSound(PlayerPrefs.GetInt(soundmutedKey) > 0);
         
     }
 

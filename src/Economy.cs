@@ -73,7 +73,7 @@ public class Economy
             return false;
 
         // The balance may equal the cost exactly.
-        return GetItemByID(itemID).cost <= GetCurrencyBalance() ? true : false;
+        return GetItemByID(itemID).cost <= GetCurrencyBalance();
     }
 
     public static void Buy(string itemID)

@@ -22,7 +22,7 @@ public class EntiromentView : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		olderDevice = SystemInfo.systemMemorySize < 700 ? true : false;
+		olderDevice = SystemInfo.systemMemorySize < 700;
 		SetUpWorld ();
 	}
 
@@ -34,7 +34,7 @@ public class EntiromentView : MonoBehaviour
 				//display building model
 				stage.buildingView.gameObject.SetActive (building.Builded);
 				//display idle
-				stage.peopleView.gameObject.SetActive (building.Idle.Level > 0 ? true : false);
+				stage.peopleView.gameObject.SetActive (building.Idle.Level > 0);
 
                 //display opponents
                 stage.zombieView.gameObject.SetActive(!building.Opponents.Destroyed);

@@ -101,8 +101,7 @@ public class MascottController : MonoBehaviour
         currentBuilding = building;
         if (currentBuilding.Builded && currentBuilding.BuildingType == ClickerCore.BuildingTypes.GENERAL)
         {
-            string dialog = dialogsController.Say(DialogType.GeneralOpening);
-            mascott.Say(dialog);
+            mascott.Say(dialogsController.Say(DialogType.GeneralOpening));
         }
         else
         {
@@ -168,8 +167,7 @@ public class MascottController : MonoBehaviour
         // remark is scheduled.
         if (type != DialogType.None)
         {
-            string dialog = dialogsController.Say(type);
-            mascott.Say(dialog);
+            mascott.Say(dialogsController.Say(type));
 
         }
 

@@ -62,8 +62,7 @@ public class OfflineIncomeHelper
         minutes = Math.Min(minutes, maxOfflineIncomeMinutes);
         // Offline pays 10% of idle income: 60 minutes at 100 per second gives 60 × 60 × 100 × 0.1
         // = 36000.
-        long offlineIncome = (long)(minutes * 60 * GameController.IdlePerSecwBonus * 0.1f);
-        return offlineIncome;
+        return (long)(minutes * 60 * GameController.IdlePerSecwBonus * 0.1f);
     }
 
     public static bool LocalNotificationEnabled()

@@ -138,11 +138,7 @@ public class SoomlaStart : MonoBehaviour
 	{
 		const string ratedKey = "startdate";
 		// A missing key reads as 0, and any value above zero counts as rated.
-		var hasRated = PlayerPrefs.GetInt (ratedKey);
-
-		if (hasRated > 0)
-			return true;
-		return false;
+		return PlayerPrefs.GetInt (ratedKey) > 0;
 	}
 
 	public static void SetRatedTrue()

@@ -60,7 +60,7 @@ public class Zombie : MonoBehaviour {
 	{
 		GameObject soldierPrefab = ResourcesHelper.RandomSoldier ();
 
-		GameObject newSoldier = Instantiate (soldierPrefab) as GameObject;
+		GameObject newSoldier = Instantiate (soldierPrefab);
 		fighter = newSoldier.GetComponent<FighterManager>();
 		// worldPositionStays keeps the soldier's world pose when it moves under this object's
 		// parent.

@@ -72,14 +72,14 @@ namespace ClickerCore
             var nextBuilding = buildings.FirstOrDefault(b => b.BuildingID == nextID);
             // True only when a building with ID one above the current one exists; a gap in IDs
             // ends navigation even if higher IDs exist.
-            return nextBuilding != null ? true : false;
+            return nextBuilding != null;
         }
 
         public bool HasPreviousBuilding()
         {
             var prevID = currentBuildingController.BuildingID - 1;
             var prevBuilding = buildings.FirstOrDefault(b => b.BuildingID == prevID);
-            return prevBuilding != null ? true : false;
+            return prevBuilding != null;
         }
 
         public void BuildBuilding()
@@ -184,25 +184,21 @@ namespace ClickerCore
 
         private static Building Soldiersbuilding()
         {
-            var building = Buildings.FirstOrDefault(b => b.BuildingType == BuildingTypes.SOLDIERS_RESEARCH);
-            return building;
+            return Buildings.FirstOrDefault(b => b.BuildingType == BuildingTypes.SOLDIERS_RESEARCH);
         }
         private static Building Researchbuilding()
         {
-            var building = Buildings.FirstOrDefault(b => b.BuildingType == BuildingTypes.GENERAL_RESEARCH);
-            return building;
+            return Buildings.FirstOrDefault(b => b.BuildingType == BuildingTypes.GENERAL_RESEARCH);
         }
 
         private static Building AchievementsBuilding()
         {
-            var building = Buildings.FirstOrDefault(b => b.BuildingType == BuildingTypes.ACHIEVEMENTS);
-            return building;
+            return Buildings.FirstOrDefault(b => b.BuildingType == BuildingTypes.ACHIEVEMENTS);
         }
 
         private static Building Blessedbuilding()
         {
-            var building = Buildings.FirstOrDefault(b => b.BuildingType == BuildingTypes.BLESSED);
-            return building;
+            return Buildings.FirstOrDefault(b => b.BuildingType == BuildingTypes.BLESSED);
         }
 
         /// <summary>

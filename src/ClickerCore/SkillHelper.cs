@@ -78,7 +78,7 @@ namespace ClickerCore
        public static long CalculateNextLevelPowerGrowth(this Skill skill)
        {
            // Next-level power minus current power: how much the next level adds.
-           return (long)(skill.CalculateNextLevelPower() - skill.CalculatePower());
+           return skill.CalculateNextLevelPower() - skill.CalculatePower();
        }
 
     }

@@ -230,8 +230,7 @@ namespace ClickerCore {
     /// <returns></returns>
     private static long GetScore()
     {
-      long currentScore = 0;
-      return currentScore;
+      return 0;
     }
 
     /// <summary>

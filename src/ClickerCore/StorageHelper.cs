@@ -331,8 +331,7 @@ public static class StorageHelper
   /// </summary>
   public static Merchant CreateMerchant()
   {
-    Merchant merchant = new Merchant();
-    return merchant;
+    return new Merchant();
   }
 
   /// <summary>
@@ -394,9 +393,7 @@ public static class StorageHelper
     prestigeLevelField = new PrestigeLevel(17, 1000000000000000, 100, 16);
     prestigeLevels.Add(prestigeLevelField);
 
-    Prestige prestige = new Prestige(prestigeLevels);
-
-    return prestige;
+    return new Prestige(prestigeLevels);
   }
 }
 }

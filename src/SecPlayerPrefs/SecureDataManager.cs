@@ -28,8 +28,7 @@ namespace SecPlayerPrefs{
 
             string xml = SecurePlayerPrefs.GetString(key);
 
-            T _T = DeserializeObject(xml);
-            return _T;
+            return DeserializeObject(xml);
         }
 
         public void Save(T stats)
@@ -41,37 +40,30 @@ namespace SecPlayerPrefs{
 
         private string SerializeObject(T pObject)
         {
-            string serializedXML = null;
             MemoryStream memoryStream = new MemoryStream();
             XmlSerializer xs = new XmlSerializer(typeof(T));
             System.Xml.XmlTextWriter xmlTextWriter = new System.Xml.XmlTextWriter(memoryStream, Encoding.UTF8);
             xs.Serialize(xmlTextWriter, pObject);
-            memoryStream = (MemoryStream)xmlTextWriter.BaseStream;
-            serializedXML = UTF8ByteArrayToString(memoryStream.ToArray());
-            return serializedXML;
+            return UTF8ByteArrayToString(memoryStream.ToArray());
         }
 
         private T DeserializeObject(string pXmlizedString)
         {
             XmlSerializer xs = new XmlSerializer(typeof(T));
             MemoryStream memoryStream = new MemoryStream(StringToUTF8ByteArray(pXmlizedString));
-            System.Xml.XmlTextWriter xmlTextWriter = new System.Xml.XmlTextWriter(memoryStream, Encoding.UTF8);
             return (T)xs.Deserialize(memoryStream);
         }
 
         private static string UTF8ByteArrayToString(Byte[] characters)
         {
-
             UTF8Encoding encoding = new UTF8Encoding();
-            String constructedString = encoding.GetString(characters);
-            return (constructedString);
+            return encoding.GetString(characters);
         }
 
         private static Byte[] StringToUTF8ByteArray(string pXmlString)
         {
             UTF8Encoding encoding = new UTF8Encoding();
-            Byte[] byteArray = encoding.GetBytes(pXmlString);
-            return byteArray;
+            return encoding.GetBytes(pXmlString);
         }
 
     }
