@@ -47,8 +47,8 @@ public class GuiBottomPrestigeView : MonoBehaviour
     {
         // Hiding all panels first keeps only one child panel visible at a time.
         HidePanels();
-        // Level 16 shows only the max panel, and the prestige panel stays hidden.
-        if(PrestigeController.CurrentPrestigeLevelNumber == 16)
+        // The last level shows only the max panel, and the prestige panel stays hidden.
+        if(PrestigeController.CurrentPrestigeLevelNumber == PrestigeController.MAX_PRESTIGE_LEVEL)
         {
             maxPrestigePanel.gameObject.SetActive(true);
             return;
