@@ -21,16 +21,15 @@ namespace ClickerCore
             {
                 return ((float)(value / 1e12)).ToString("F1") + " T";
             }
-            // The product is 10^9 and still fits in int, because the factors are int.
-            if (value >= 1 * 10 * 10 * 10 * 10 * 10 * 10 * 10 * 10 * 10)
+            if (value >= 1000000000L)
             {
-                return ((float)(value / (1 * 10 * 10 * 10 * 10 * 10 * 10 * 10 * 10 * 10.0))).ToString("F1") + " B";
+                return ((float)(value / 1e9)).ToString("F1") + " B";
             }
-            if (value >= 1 * 10 * 10 * 10 * 10 * 10 * 10)
+            if (value >= 1000000L)
             {
-                return ((float)(value / (1 * 10 * 10 * 10 * 10 * 10 * 10.0))).ToString("F1") + " M";
+                return ((float)(value / 1e6)).ToString("F1") + " M";
             }
-            if (value >= 1 * 10 * 10 * 10)
+            if (value >= 1000L)
             {
                 // For example, 1500 becomes "1.5 K" and 999950 becomes "1000.0 K", because
                 // rounding happens after the range is picked.
@@ -49,15 +48,15 @@ namespace ClickerCore
             {
                 return ((float)(value / 1e12)).ToString("F2") + " T";
             }
-            if (value >= 1 * 10 * 10 * 10 * 10 * 10 * 10 * 10 * 10 * 10)
+            if (value >= 1000000000L)
             {
-                return ((float)(value / (1 * 10 * 10 * 10 * 10 * 10 * 10 * 10 * 10 * 10.0))).ToString("f2") + " B";
+                return ((float)(value / 1e9)).ToString("f2") + " B";
             }
-            if (value >= 1 * 10 * 10 * 10 * 10 * 10 * 10)
+            if (value >= 1000000L)
             {
-                return ((float)(value / (1 * 10 * 10 * 10 * 10 * 10 * 10.0))).ToString("F2") + " M";
+                return ((float)(value / 1e6)).ToString("F2") + " M";
             }
-            if (value >= 1 * 10 * 10 * 10)
+            if (value >= 1000L)
             {
                 return ((float)(value/1000.0)).ToString("F2") + " K";
             }
